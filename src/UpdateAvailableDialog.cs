@@ -154,9 +154,11 @@ namespace Pomoc_RentaFen
             // so none of them falls under it.
             Controls.Add(panel);
 
-            // Enter chooses install, and Esc chooses later.
+            // Enter chooses install, and Esc chooses later. WinForms gives Enter to the focused
+            // button, so the install button takes focus instead of the first one in tab order.
             AcceptButton = btnTeraz;
             CancelButton = btnPozniej;
+            ActiveControl = btnTeraz;
         }
 
         /// <summary>
